@@ -323,7 +323,7 @@ public	TrailRenderer trail;
 							kes++;
 						}
 						
-						else if(gY.Contains("star"))
+						else if(gY.Contains("Star"))
 						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
