@@ -35,4 +35,25 @@ public class GameTests
 		Host.Run("swipe 410 325");
 		Assert.Equal(("Score :250", "+250", "Juicy"), (game.scoreCountText.text, Text("displayText"), Text("displayText2")));
 	}
+
+	[Fact]
+	public void TheGeneratorThrowsEveryFruitOfItsListButNotWhilePaused()
+	{
+		Load("easy");
+		fruitGenerator generator = Find("fruitGenerator").GetComponent<fruitGenerator>();
+		var thrown = new Dictionary<GameObject, float>();
+		List<GameObject> Fruits() => Engine.objects.Where(o => o.activeInHierarchy && generator.fruit.Any(f => f.name == o.name)).ToList();
+		for (float end = Time.time + 150; Time.time < end;)
+		{
+			Engine.Frame();
+			foreach (GameObject fruit in Fruits())
+				if (thrown.TryAdd(fruit, Time.time))
+					Assert.Equal(generator.transform.position, fruit.transform.position);
+		}
+		Assert.Equal(generator.fruit.Select(f => f.name).Order(), thrown.Keys.Select(f => f.name).Distinct().Order());
+		Assert.All(thrown, t => Assert.Equal(t.Value + 10 > Time.time, Engine.objects.Contains(t.Key)));
+		GameController.isPause = true;
+		Host.Wait(5);
+		Assert.All(Fruits(), fruit => Assert.Contains(fruit, thrown.Keys));
+	}
 }

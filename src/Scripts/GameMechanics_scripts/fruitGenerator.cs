@@ -20,7 +20,7 @@ public class fruitGenerator : MonoBehaviour	{
 		return;
 		
 		
-		GameObject fruitGen = (GameObject)Instantiate(fruit[Random.Range(0,fruit.Length-1)],
+		GameObject fruitGen = (GameObject)Instantiate(fruit[Random.Range(0,fruit.Length)],
 		transform.position,transform.rotation);
 		//destry not visible fruits
 		Destroy(fruitGen,10);
