@@ -28,12 +28,68 @@ public class GameTests
 	static string Text(string name) => Find(name).GetComponent<TextMesh>().text;
 
 	[Fact]
+	public void StartEndsInTheMenuWithAFullScreenBackground()
+	{
+		Host.Start();
+		Assert.Equal("Tittle", Application.loadedLevelName);
+		Host.Wait(0.1f);
+		Rect inset = Find("background").GetComponent<GUITexture>().pixelInset;
+		Assert.Equal(("Menu", 800f, 600f), (Application.loadedLevelName, inset.width, inset.height));
+	}
+
+	[Fact]
+	public void EscapeReloadsTheMenuAndSlicingThePlayFruitLoadsTheGame()
+	{
+		Load("Menu");
+		GameObject play = Find("playButton");
+		Host.Run("escape");
+		Assert.NotSame(play, Find("playButton"));
+		play = Find("playButton");
+		Host.Run("swipe 400 300");
+		Assert.True(play.GetComponent<divideAndExplosive>().isDown);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Host.Wait(2);
+		Assert.Equal("easy", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void SlicingAFruitScoresByTheHeightOfTheCut()
 	{
 		GameController game = Load("easy");
 		Place("loveStar", 25);
 		Host.Run("swipe 410 325");
 		Assert.Equal(("Score :250", "+250", "Juicy"), (game.scoreCountText.text, Text("displayText"), Text("displayText2")));
+	}
+
+	[Fact]
+	public void AFruitIsScoredOnceAndOnlyByAMouseThatMoves()
+	{
+		GameController game = Load("easy");
+		GameObject kiwi = Place("kiwi", 0);
+		Input.mousePosition = new Vector3(400, 310, 0);
+		Engine.Frame();
+		Input.held.Add(KeyCode.Mouse0);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.Equal("cutble", kiwi.tag);
+		Host.Run("swipe 400 310");
+		Host.Run("swipe 400 310");
+		Assert.Equal(100, game.scoreCounter);
+	}
+
+	[Theory]
+	[InlineData(9, "")]
+	[InlineData(10, "Fresh")]
+	[InlineData(20, "Fresh")]
+	[InlineData(21, "Juicy")]
+	[InlineData(35, "Juicy")]
+	[InlineData(36, "Fruitiness")]
+	[InlineData(60, "Fruitiness")]
+	[InlineData(-61, "")]
+	public void TheBonusWordFollowsThePoints(float height, string word)
+	{
+		Load("easy").displayPoints(new Vector3(0, height, 0));
+		Assert.Equal(word, Text("displayText2"));
 	}
 
 	[Fact]
@@ -55,5 +111,68 @@ public class GameTests
 		GameController.isPause = true;
 		Host.Wait(5);
 		Assert.All(Fruits(), fruit => Assert.Contains(fruit, thrown.Keys));
+	}
+
+	[Fact]
+	public void SlicingTheBombEndsTheGameWithTheScoreCard()
+	{
+		PlayerPrefs.SetInt("easy_BestSCore", 0);
+		GameController game = Load("easy");
+		Place("kiwi", 12);
+		Host.Run("swipe 410 312");
+		Place("bomb", -50);
+		Host.Run("swipe 410 250");
+		Assert.True(GameController.isPause);
+		Assert.Equal(-8000, Physics.gravity.y);
+		Assert.NotNull(game.cam.GetComponent<shakeGameObjectPosition>());
+		Assert.Null(Find("retryMenu"));
+		Host.Wait(2);
+		Assert.Equal(new Vector3(0, 0, -100), game.cam.transform.position);
+		Assert.Null(Find("score"));
+		Assert.NotNull(Find("retryMenu"));
+		Assert.Equal(("120", "120", 120), (Text("currentScore"), Text("highScore"), PlayerPrefs.GetInt("score")));
+	}
+
+	[Fact]
+	public void EscapeDuringPlayBringsTheRetryMenuAndStopsScoring()
+	{
+		GameController game = Load("easy");
+		Host.Run("escape");
+		Assert.NotNull(Find("retryMenu"));
+		Place("kiwi", 20);
+		Host.Run("swipe 410 320");
+		Assert.Equal(0, game.scoreCounter);
+	}
+
+	[Fact]
+	public void OnlyAHigherScoreBecomesTheBest()
+	{
+		PlayerPrefs.SetInt("easy_BestSCore", 500);
+		foreach ((int score, string best) in new[] { (300, "500"), (600, "600") })
+		{
+			Load("easy").scoreCounter = score;
+			Host.Run("escape");
+			Assert.Equal((score.ToString(), best, score > 500), (Text("currentScore"), Text("highScore"), Find("newBest") != null));
+		}
+	}
+
+	[Fact]
+	public void TheRetryMenuRestartsTheGameOrGoesBackToTheMenu()
+	{
+		Load("easy");
+		Place("kiwi", 20);
+		Host.Run("swipe 410 320");
+		Host.Run("escape");
+		Host.Run("swipe 300 300");
+		Host.Wait(2);
+		GameController game = Find("GameController").GetComponent<GameController>();
+		Assert.Equal(("easy", 0, false), (Application.loadedLevelName, game.scoreCounter, game.isGameOver));
+		Host.Run("escape");
+		Input.mousePosition = new Vector3(700, 50, 0);
+		Input.held.Add(KeyCode.Mouse0);
+		Engine.Frame();
+		Assert.Equal("Tittle", Application.loadedLevelName);
+		Host.Wait(0.1f);
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 }
