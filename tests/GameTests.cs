@@ -16,7 +16,7 @@ public class GameTests
 		Application.LoadLevel(level);
 		Engine.Frame();
 		Engine.Frame();
-		return Find("GameController")?.GetComponent<GameController>();
+		return Find("GameController").GetComponent<GameController>();
 	}
 
 	static GameObject Find(string name) => Engine.objects.LastOrDefault(o => o.name == name && o.activeInHierarchy);

@@ -11,31 +11,30 @@ namespace UnityEngine
 		public string name;
 		internal bool gone;
 
-		public static Object Instantiate(Object original)
+		public static Object Instantiate(Object original) =>
+			Instantiate(original, ((GameObject)original).transform.position, ((GameObject)original).transform.rotation);
+
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var copies = new Dictionary<Object, Object>();
-			var copy = (GameObject)Copy((GameObject)original, copies);
+			GameObject copy = Copy((GameObject)original, copies);
 			foreach (Object made in copies.Values)
 				for (Type type = made.GetType(); type != typeof(Object); type = type.BaseType)
 					foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (field.GetValue(made) is Object value && copies.TryGetValue(value, out Object own))
 							field.SetValue(made, own);
 			copy.transform.parent = null;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (copy.activeSelf)
 				Engine.Enable(copy);
 			return copy;
 		}
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		static GameObject Copy(GameObject original, Dictionary<Object, Object> copies)
 		{
-			var copy = (GameObject)Instantiate(original);
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
-			return copy;
-		}
-
-		static Object Copy(GameObject original, Dictionary<Object, Object> copies)
-		{
+			// the children are listed before the copy joins the level with the original's transform
+			IEnumerable<GameObject> children = original.children;
 			var copy = (GameObject)original.MemberwiseClone();
 			copies[original] = copy;
 			copy.components = original.components.Select(component =>
@@ -49,7 +48,7 @@ namespace UnityEngine
 				return made;
 			}).ToList();
 			Engine.objects.Add(copy);
-			foreach (GameObject child in original.children)
+			foreach (GameObject child in children)
 				Copy(child, copies);
 			return copy;
 		}

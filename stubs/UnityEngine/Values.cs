@@ -28,7 +28,7 @@ namespace UnityEngine
 			return length <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / length);
 		}
 
-		public override string ToString() => $"({x:0.#}, {y:0.#}, {z:0.#})";
+		public override string ToString() => FormattableString.Invariant($"({x:0.#}, {y:0.#}, {z:0.#})");
 	}
 
 	public struct Vector2
