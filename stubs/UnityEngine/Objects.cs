@@ -44,7 +44,10 @@ namespace UnityEngine
 				if (made is MonoBehaviour behaviour)
 					behaviour.started = false;
 				if (made is Renderer renderer)
+				{
 					renderer.material = (Material)renderer.material.MemberwiseClone();
+					renderer.material.colors = new Dictionary<string, Color>(renderer.material.colors);
+				}
 				return made;
 			}).ToList();
 			Engine.objects.Add(copy);
@@ -214,17 +217,13 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		Dictionary<string, Color> colors = new Dictionary<string, Color>();
+		internal Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public Texture mainTexture;
 
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 		public Color GetColor(string propertyName) => colors.GetValueOrDefault(propertyName);
 
-		// a new table at each change, so that a copied material keeps its own colours
-		public void SetColor(string propertyName, Color color)
-		{
-			colors = new Dictionary<string, Color>(colors) { [propertyName] = color };
-		}
+		public void SetColor(string propertyName, Color color) => colors[propertyName] = color;
 	}
 
 	public class Texture : Object { }
