@@ -138,7 +138,13 @@ public class GameTests
 	{
 		GameController game = Load("easy");
 		Host.Run("escape");
-		Assert.NotNull(Find("retryMenu"));
+		GameObject retry = Find("retryMenu");
+		Host.Wait(1);
+		float grown = retry.transform.localScale.x;
+		retry.SetActive(false);
+		retry.SetActive(true);
+		Host.Wait(1);
+		Assert.Equal((true, grown), (grown > 0.9f, retry.transform.localScale.x));
 		Place("kiwi", 20);
 		Host.Run("swipe 410 320");
 		Assert.Equal(0, game.scoreCounter);

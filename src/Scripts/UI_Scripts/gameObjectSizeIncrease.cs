@@ -8,11 +8,16 @@ public class gameObjectSizeIncrease : MonoBehaviour	{
 	
 	
 	private float originalScale;
+	private float startScale;
 
 	public void OnEnable () {
 	
-		//save original scale value
-		originalScale = transform.localScale.x;
+		//save original scale and starting size values on the first enable, and grow from that size on each
+		if(originalScale == 0) {
+			originalScale = transform.localScale.x;
+			startScale = scale;
+		}
+		scale = startScale;
 		transform.localScale = Vector3.zero;
 	}
 	
