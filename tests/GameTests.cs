@@ -139,6 +139,7 @@ public class GameTests
 		GameController game = Load("easy");
 		Host.Run("escape");
 		GameObject retry = Find("retryMenu");
+		Assert.NotNull(retry);
 		Host.Wait(1);
 		float grown = retry.transform.localScale.x;
 		retry.SetActive(false);
