@@ -112,7 +112,6 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	}
 

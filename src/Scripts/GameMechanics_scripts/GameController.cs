@@ -150,7 +150,7 @@ public	TrailRenderer trail;
 
 
 		GameObject easy = (GameObject)Instantiate(displayText, posi3, Quaternion.identity);
-		TextMesh gfxText = easy.GetComponent(typeof(TextMesh)) as TextMesh;
+		TextMesh gfxText = easy.GetComponent<TextMesh>();
 		
 		point = Mathf.RoundToInt(posi3.y)*10;
 		
@@ -163,7 +163,7 @@ public	TrailRenderer trail;
 		//bonus text 
 		if(point>0){
 			GameObject easy2 = (GameObject)Instantiate(displayText2, posi3, Quaternion.identity);
-			TextMesh gfxText2 = easy2.GetComponent(typeof(TextMesh)) as TextMesh;
+			TextMesh gfxText2 = easy2.GetComponent<TextMesh>();
 		
 			
 			
@@ -227,7 +227,7 @@ public	TrailRenderer trail;
 						scoreCountText.text = "Score :"+scoreCounter;
 		
 						
-						divideAndExplosive yy = (divideAndExplosive)hit.collider.gameObject.GetComponent(typeof(divideAndExplosive));
+						divideAndExplosive yy = hit.collider.gameObject.GetComponent<divideAndExplosive>();
 						Destroy(hit.collider,1);
 						
 						yy.divide();

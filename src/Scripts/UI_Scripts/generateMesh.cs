@@ -9,7 +9,7 @@ public class generateMesh : MonoBehaviour	{
 		
 	public void Start () {
 
- 	MeshFilter mf = (MeshFilter)GetComponent(typeof(MeshFilter));
+ 	MeshFilter mf = GetComponent<MeshFilter>();
 
 	Mesh mesh = new Mesh();
 	mf.mesh = mesh;

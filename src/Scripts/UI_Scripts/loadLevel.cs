@@ -14,7 +14,7 @@ public class loadLevel : MonoBehaviour	{
 	public  void Start () {
 		
 		if(divideScript==null)
-		divideScript = (divideAndExplosive)this.gameObject.GetComponent(typeof(divideAndExplosive));
+		divideScript = GetComponent<divideAndExplosive>();
 	}
 	
 	public void Update () {

@@ -11,7 +11,7 @@ public int speed = 0;
 
 public void Update () {
 
-transform.Rotate((axis * speed * Time.deltaTime));
+transform.Rotate(axis * speed * Time.deltaTime);
  
 }
 }
