@@ -143,16 +143,16 @@ public	TrailRenderer trail;
 		return hit.point;
 	}
 	
-	public void displayPoints (Vector3 posi3) {
+	public void displayPoints (Vector3 position) {
 		
 		if(isGameOver)
 		return;
 
 
-		GameObject easy = (GameObject)Instantiate(displayText, posi3, Quaternion.identity);
-		TextMesh gfxText = easy.GetComponent<TextMesh>();
+		GameObject pointsDisplay = (GameObject)Instantiate(displayText, position, Quaternion.identity);
+		TextMesh gfxText = pointsDisplay.GetComponent<TextMesh>();
 		
-		point = Mathf.RoundToInt(posi3.y)*10;
+		point = Mathf.RoundToInt(position.y)*10;
 		
 		if(point<0)	point*=-1;
 		
@@ -162,8 +162,8 @@ public	TrailRenderer trail;
 		
 		//bonus text 
 		if(point>0){
-			GameObject easy2 = (GameObject)Instantiate(displayText2, posi3, Quaternion.identity);
-			TextMesh gfxText2 = easy2.GetComponent<TextMesh>();
+			GameObject bonusDisplay = (GameObject)Instantiate(displayText2, position, Quaternion.identity);
+			TextMesh gfxText2 = bonusDisplay.GetComponent<TextMesh>();
 		
 			
 			
@@ -196,14 +196,14 @@ public	TrailRenderer trail;
 		{
 				hit.collider.tag = "Finish";
 		
-        string gY = hit.collider.gameObject.name;
+        string hitName = hit.collider.gameObject.name;
 		fruitName = hit.collider.gameObject.name;
 		
 		//unAttched splash obj
 		GameObject splash = null;
 		
 
-				if(gY.Contains("bomb")){
+				if(hitName.Contains("bomb")){
 						
 						 Destroy(hit.collider.gameObject);
 						
@@ -227,17 +227,17 @@ public	TrailRenderer trail;
 						scoreCountText.text = "Score :"+scoreCounter;
 		
 						
-						divideAndExplosive yy = hit.collider.gameObject.GetComponent<divideAndExplosive>();
+						divideAndExplosive divideScript = hit.collider.gameObject.GetComponent<divideAndExplosive>();
 						Destroy(hit.collider,1);
 						
-						yy.divide();
+						divideScript.divide();
 						
 					//splash spawn for all fruits		
 				
 						if(isMenuLevel)
 						return totalPoint;
 						
-						if(gY.Contains("Button"))
+						if(hitName.Contains("Button"))
 						return totalPoint;
 						
 						Debug.Log("Nelabu");
@@ -245,14 +245,14 @@ public	TrailRenderer trail;
 						//play gfxtext based on total points
 						
 						
-						if(gY.Contains("appleRed"))
+						if(hitName.Contains("appleRed"))
  						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 							}
 							
-						else if(gY.Contains("apple"))
+						else if(hitName.Contains("apple"))
 						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
@@ -260,70 +260,70 @@ public	TrailRenderer trail;
 						}
 												
 						 
-						else if(gY.Contains("appleGreen"))
+						else if(hitName.Contains("appleGreen"))
 						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						 
-						else if(gY.Contains("grapefruit"))
+						else if(hitName.Contains("grapefruit"))
 						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						
-						else if(gY.Contains("water"))
+						else if(hitName.Contains("water"))
 						{
 							splash = Instantiate(splashEffect[1], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						 
-						else if(gY.Contains("melon"))
+						else if(hitName.Contains("melon"))
 						 {
 							splash = Instantiate(splashEffect[1], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						
-						else if(gY.Contains("orange"))
+						else if(hitName.Contains("orange"))
 						{
 							splash = Instantiate(splashEffect[2], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						 
-						else if(gY.Contains("kiwi"))
+						else if(hitName.Contains("kiwi"))
 						{
 							splash = Instantiate(splashEffect[2], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						} 
 						
-						else if(gY.Contains("lemon"))
+						else if(hitName.Contains("lemon"))
 						{
 							splash = Instantiate(splashEffect[2], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						
-						else if(gY.Contains("cocoo"))
+						else if(hitName.Contains("cocoo"))
 						{
 							splash = Instantiate(splashEffect[3], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						
-						else if(gY.Contains("banana"))
+						else if(hitName.Contains("banana"))
 						{
 							splash = Instantiate(splashEffect[4], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
 							kes++;
 						}
 						
-						else if(gY.Contains("Star"))
+						else if(hitName.Contains("Star"))
 						{
 							splash = Instantiate(splashEffect[0], hit.point, Quaternion.identity) as GameObject;
 							displayPoints(hit.point);
