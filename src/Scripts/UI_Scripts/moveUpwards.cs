@@ -18,15 +18,12 @@ public class moveUpwards : MonoBehaviour	{
 		
 		
 		Color color = GetComponent<Renderer>().material.color;
-		color.a = GetComponent<Renderer>().material.color.a - speed/3;
+		color.a -= speed/3;
 		GetComponent<Renderer>().material.color = color;
 		
 		Vector3 localScale = transform.localScale;
-		localScale.x = transform.localScale.x - speed;
-		transform.localScale = localScale;
-		
-		localScale = transform.localScale;
-		localScale.y = transform.localScale.y - speed;
+		localScale.x -= speed;
+		localScale.y -= speed;
 		transform.localScale = localScale;
 		
 		if (GetComponent<Renderer>().material.color.a >0){

@@ -7,17 +7,15 @@ public class setGuiTextureToFullScreen : MonoBehaviour	{
 
 		
 		//set width according to screen resolution
-		int width = Screen.width;
 		Rect resolution = GetComponent<GUITexture>().pixelInset;
-		resolution.width = width;
+		resolution.width = Screen.width;
 		GetComponent<GUITexture>().pixelInset = resolution;
 	
 	
 		//set height according to screen resolution
-		int height = Screen.height;
-		Rect Resolution = GetComponent<GUITexture>().pixelInset;
-		Resolution.height = height;
-		GetComponent<GUITexture>().pixelInset = Resolution;
+		resolution = GetComponent<GUITexture>().pixelInset;
+		resolution.height = Screen.height;
+		GetComponent<GUITexture>().pixelInset = resolution;
 
 		// destriy this script, because it is called everytime the level is loaded
 		// we want to run this script only once
