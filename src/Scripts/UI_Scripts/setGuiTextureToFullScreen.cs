@@ -9,11 +9,9 @@ public class setGuiTextureToFullScreen : MonoBehaviour	{
 		//set width according to screen resolution
 		Rect resolution = GetComponent<GUITexture>().pixelInset;
 		resolution.width = Screen.width;
-		GetComponent<GUITexture>().pixelInset = resolution;
 	
 	
 		//set height according to screen resolution
-		resolution = GetComponent<GUITexture>().pixelInset;
 		resolution.height = Screen.height;
 		GetComponent<GUITexture>().pixelInset = resolution;
 
