@@ -145,7 +145,8 @@ public class GameTests
 		retry.SetActive(false);
 		retry.SetActive(true);
 		Host.Wait(1);
-		Assert.Equal((true, grown), (grown > 0.9f, retry.transform.localScale.x));
+		Assert.True(grown > 0.9f);
+		Assert.Equal(grown, retry.transform.localScale.x);
 		Place("kiwi", 20);
 		Host.Run("swipe 410 320");
 		Assert.Equal(0, game.scoreCounter);
